@@ -1,0 +1,180 @@
+-- The program's database: one table per entity class of SIFCA_DAL.
+-- The Student t table is the only data that the program itself needs.
+
+CREATE TABLE TIPODISENOMUESTRAL (
+    NOMTIPODISEMUEST varchar(50) PRIMARY KEY,
+    DESCRIPTIPODISEMUEST varchar(200) NOT NULL
+);
+
+CREATE TABLE OBJETIVOINVENTARIO (
+    NOMBRETIPOINV varchar(50) PRIMARY KEY,
+    DESCRIPOBJETINV varchar(200) NOT NULL
+);
+
+CREATE TABLE GRUPOCOMERCIAL (
+    GRUPOCOM varchar(10) PRIMARY KEY,
+    DESCRIPGRUPO varchar(100) NOT NULL
+);
+
+CREATE TABLE ESPECIE (
+    CODESP uuid PRIMARY KEY,
+    NOMCOMUN varchar(100) NOT NULL,
+    NOMCIENTIFICO varchar(100) NOT NULL,
+    GRUPOECOLOGICO varchar(2),
+    GRUPOCOM varchar(10) NOT NULL REFERENCES GRUPOCOMERCIAL
+);
+
+CREATE TABLE PROYECTO (
+    NROPROY uuid PRIMARY KEY,
+    LUGAR varchar(100) NOT NULL,
+    DESCRIPCION varchar(200) NOT NULL,
+    FECHA timestamp NOT NULL,
+    NOMTIPODISEMUEST varchar(50) REFERENCES TIPODISENOMUESTRAL,
+    NOMBRETIPOINV varchar(50) REFERENCES OBJETIVOINVENTARIO,
+    NUMEROPARCELAS numeric NOT NULL DEFAULT 0,
+    NUMEROPARCELASAMUESTREAR numeric NOT NULL DEFAULT 0,
+    TAMANO numeric NOT NULL DEFAULT 0,
+    SUPTOT numeric NOT NULL DEFAULT 0,
+    SUPMUE numeric NOT NULL DEFAULT 0,
+    INTMUE numeric NOT NULL DEFAULT 0,
+    CONFIANZA numeric NOT NULL DEFAULT 0
+);
+
+-- A species can belong to several projects.
+CREATE TABLE PROYECTO_ESPECIE (
+    NROPROY uuid REFERENCES PROYECTO,
+    CODESP uuid REFERENCES ESPECIE,
+    PRIMARY KEY (NROPROY, CODESP)
+);
+
+CREATE TABLE FORMULARIO (
+    NROFORMULARIO serial PRIMARY KEY,
+    NROPROY uuid NOT NULL REFERENCES PROYECTO
+);
+
+CREATE TABLE LINEAINVENTARIO (
+    NROLINEA serial PRIMARY KEY,
+    NROFORMULARIO integer NOT NULL REFERENCES FORMULARIO,
+    CODESP uuid NOT NULL REFERENCES ESPECIE,
+    AREABASAL numeric NOT NULL DEFAULT 0,
+    VOLCOM numeric NOT NULL DEFAULT 0,
+    VOLTOT numeric NOT NULL DEFAULT 0
+);
+
+-- The projects that a project contains as its stages.
+CREATE TABLE PROYECTOSPORETAPA (
+    NROPROY uuid REFERENCES PROYECTO,
+    NROPROYCONTENIDO uuid REFERENCES PROYECTO,
+    PRIMARY KEY (NROPROY, NROPROYCONTENIDO)
+);
+
+CREATE TABLE LISTADODEESTRATOS (
+    NROPROY uuid REFERENCES PROYECTO,
+    CODEST integer,
+    PRIMARY KEY (NROPROY, CODEST)
+);
+
+CREATE TABLE FORMULA (
+    NROFORMULA serial PRIMARY KEY,
+    EXPRESION varchar(500) NOT NULL
+);
+
+-- Two-tailed values of Student's t by alpha and degrees of freedom.
+CREATE TABLE TSTUDENT (
+    ALPHA numeric,
+    GL numeric,
+    VALOR numeric NOT NULL,
+    PRIMARY KEY (ALPHA, GL)
+);
+
+INSERT INTO TSTUDENT (ALPHA, GL, VALOR) VALUES
+(0.10, 1, 6.314),
+(0.10, 2, 2.920),
+(0.10, 3, 2.353),
+(0.10, 4, 2.132),
+(0.10, 5, 2.015),
+(0.10, 6, 1.943),
+(0.10, 7, 1.895),
+(0.10, 8, 1.860),
+(0.10, 9, 1.833),
+(0.10, 10, 1.812),
+(0.10, 11, 1.796),
+(0.10, 12, 1.782),
+(0.10, 13, 1.771),
+(0.10, 14, 1.761),
+(0.10, 15, 1.753),
+(0.10, 16, 1.746),
+(0.10, 17, 1.740),
+(0.10, 18, 1.734),
+(0.10, 19, 1.729),
+(0.10, 20, 1.725),
+(0.10, 21, 1.721),
+(0.10, 22, 1.717),
+(0.10, 23, 1.714),
+(0.10, 24, 1.711),
+(0.10, 25, 1.708),
+(0.10, 26, 1.706),
+(0.10, 27, 1.703),
+(0.10, 28, 1.701),
+(0.10, 29, 1.699),
+(0.10, 30, 1.697),
+(0.05, 1, 12.706),
+(0.05, 2, 4.303),
+(0.05, 3, 3.182),
+(0.05, 4, 2.776),
+(0.05, 5, 2.571),
+(0.05, 6, 2.447),
+(0.05, 7, 2.365),
+(0.05, 8, 2.306),
+(0.05, 9, 2.262),
+(0.05, 10, 2.228),
+(0.05, 11, 2.201),
+(0.05, 12, 2.179),
+(0.05, 13, 2.160),
+(0.05, 14, 2.145),
+(0.05, 15, 2.131),
+(0.05, 16, 2.120),
+(0.05, 17, 2.110),
+(0.05, 18, 2.101),
+(0.05, 19, 2.093),
+(0.05, 20, 2.086),
+(0.05, 21, 2.080),
+(0.05, 22, 2.074),
+(0.05, 23, 2.069),
+(0.05, 24, 2.064),
+(0.05, 25, 2.060),
+(0.05, 26, 2.056),
+(0.05, 27, 2.052),
+(0.05, 28, 2.048),
+(0.05, 29, 2.045),
+(0.05, 30, 2.042),
+(0.01, 1, 63.657),
+(0.01, 2, 9.925),
+(0.01, 3, 5.841),
+(0.01, 4, 4.604),
+(0.01, 5, 4.032),
+(0.01, 6, 3.707),
+(0.01, 7, 3.499),
+(0.01, 8, 3.355),
+(0.01, 9, 3.250),
+(0.01, 10, 3.169),
+(0.01, 11, 3.106),
+(0.01, 12, 3.055),
+(0.01, 13, 3.012),
+(0.01, 14, 2.977),
+(0.01, 15, 2.947),
+(0.01, 16, 2.921),
+(0.01, 17, 2.898),
+(0.01, 18, 2.878),
+(0.01, 19, 2.861),
+(0.01, 20, 2.845),
+(0.01, 21, 2.831),
+(0.01, 22, 2.819),
+(0.01, 23, 2.807),
+(0.01, 24, 2.797),
+(0.01, 25, 2.787),
+(0.01, 26, 2.779),
+(0.01, 27, 2.771),
+(0.01, 28, 2.763),
+(0.01, 29, 2.756),
+(0.01, 30, 2.750);
