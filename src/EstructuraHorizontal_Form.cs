@@ -1,9 +1,12 @@
 #region
 
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using SIFCA_BLL;
 using SIFCA_DAL;
@@ -318,7 +321,7 @@ namespace SIFCA
                         totalColumna += cFrecu[cont] + "|" + Decimal.Round(cFrecu[cont] / cFrecu.Sum(),3) + "|";
                         totalColumna += Decimal.Round(dom[cont],3) + "|" + Decimal.Round(dom[cont] / dom.Sum(), 3) + "|";
 
-                        this.DtgDatos.Rows.Add(totalColumna.Split('|'));
+                        this.DtgDatos.Rows.Add(totalColumna.TrimEnd('|').Split('|'));
                     }
                     else
                     {
@@ -340,7 +343,7 @@ namespace SIFCA
                             totalColumna += cFrecu[cont] + "|" + Decimal.Round(cFrecu[cont] / cFrecu.Sum(), 3) + "|";
                             totalColumna += Decimal.Round(dom[cont], 3) + "|" + Decimal.Round(dom[cont] / dom.Sum(), 3) + "|";
 
-                            this.DtgDatos.Rows.Add(totalColumna.Split('|'));
+                            this.DtgDatos.Rows.Add(totalColumna.TrimEnd('|').Split('|'));
                         }
                     }
                     this.DtgDatos.Refresh();
@@ -355,8 +358,9 @@ namespace SIFCA
                 totales += cFrecu.Sum() + "|" + Decimal.Round(cFrecu.Sum() / cFrecu.Sum(), 3) + "|";
                 totales += Decimal.Round(dom.Sum(), 3) + "|" + Decimal.Round(dom.Sum() / dom.Sum(), 3) + "|";
 
-                this.DtgDatos.Rows.Add(totales.Split('|'));
+                this.DtgDatos.Rows.Add(totales.TrimEnd('|').Split('|'));
                 this.DtgDatos.Refresh();
+                this.exportarBtn.Enabled = true;
 
             }
             catch (Exception e)
@@ -419,12 +423,26 @@ namespace SIFCA
         {
             try
             {
+                var dialogo = new SaveFileDialog { Filter = "Archivo CSV (*.csv)|*.csv", FileName = "EstructuraHorizontal.csv" };
+                if (dialogo.ShowDialog(this) == DialogResult.OK)
+                    this.exportar(dialogo.FileName);
             }
             catch (Exception ex)
             {
                 var frmError = new Error_Form(ex.Message);
                 frmError.Show();
             }
+        }
+
+        /// <summary>
+        /// Writes the grid's header and rows comma-separated, which Excel opens.
+        /// </summary>
+        internal void exportar(string archivo)
+        {
+            var lineas = new List<string> { string.Join(",", this.DtgDatos.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText)) };
+            foreach (DataGridViewRow fila in this.DtgDatos.Rows)
+                lineas.Add(string.Join(",", fila.Cells.Cast<DataGridViewCell>().Select(c => c.Value)));
+            File.WriteAllLines(archivo, lineas, Encoding.UTF8);
         }
 
        

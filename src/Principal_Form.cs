@@ -25,6 +25,7 @@ namespace SIFCA
             this.reportesMenu = new ToolStripMenuItem("Reportes") { Name = "reportesMenu" };
             this.menu.Items.Add(this.proyectosMenu);
             this.menu.Items.Add(this.reportesMenu);
+            this.reportesMenu.DropDownItems.Add("Estructura horizontal", null, (sender, e) => this.abrir(new EstructuraHorizontal_Form()));
             this.estado = new StatusStrip { Name = "estado" };
             this.proyectoLbl = new ToolStripStatusLabel("Ningún proyecto abierto") { Name = "proyectoLbl" };
             this.estado.Items.Add(this.proyectoLbl);
