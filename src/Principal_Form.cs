@@ -26,6 +26,7 @@ namespace SIFCA
             this.menu.Items.Add(this.proyectosMenu);
             this.menu.Items.Add(this.reportesMenu);
             this.reportesMenu.DropDownItems.Add("Estructura horizontal", null, (sender, e) => this.abrir(new EstructuraHorizontal_Form()));
+            this.reportesMenu.DropDownItems.Add("Graficadora", null, (sender, e) => this.abrir(new Graficadora_Form()));
             this.estado = new StatusStrip { Name = "estado" };
             this.proyectoLbl = new ToolStripStatusLabel("Ningún proyecto abierto") { Name = "proyectoLbl" };
             this.estado.Items.Add(this.proyectoLbl);

@@ -28,3 +28,6 @@ INSERT INTO LINEAINVENTARIO (NROFORMULARIO, CODESP, AREABASAL, VOLCOM, VOLTOT) V
     (1, md5('guarumo')::uuid, 0.25, 1, 1),
     (2, md5('cedro')::uuid, 1.0, 4, 5),
     (3, md5('cedro')::uuid, 0.75, 3, 4);
+
+-- Formulas over the variables: one linear, one not.
+INSERT INTO FORMULA (EXPRESION) VALUES ('2 * DAP + 1'), ('Pow(H, 2) / 4');
