@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using SIFCA_BLL;
 using SIFCA_DAL;
+using SIFCA.Reportes;
 
 namespace SIFCA
 {
@@ -25,8 +27,11 @@ namespace SIFCA
             this.reportesMenu = new ToolStripMenuItem("Reportes") { Name = "reportesMenu" };
             this.menu.Items.Add(this.proyectosMenu);
             this.menu.Items.Add(this.reportesMenu);
-            this.reportesMenu.DropDownItems.Add("Estructura horizontal", null, (sender, e) => this.abrir(new EstructuraHorizontal_Form()));
-            this.reportesMenu.DropDownItems.Add("Graficadora", null, (sender, e) => this.abrir(new Graficadora_Form()));
+            this.reportesMenu.DropDownItems.Add("Estructura horizontal", null, (sender, e) => this.abrir(() => new EstructuraHorizontal_Form()));
+            this.reportesMenu.DropDownItems.Add("Graficadora", null, (sender, e) => this.abrir(() => new Graficadora_Form()));
+            this.reportesMenu.DropDownItems.Add("Proyecto por etapas", null, (sender, e) => this.abrir(() => new ProyectoPorEtapasReporte_Form(
+                new List<REPORTEPOYECTOPORETAPAS>(), new List<string> { "Densidad", "Volumen comercial", "Volumen total", "Area basal" })));
+            this.reportesMenu.DropDownItems.Add("Datos del proyecto", null, (sender, e) => this.abrir(() => new ProyectoPorEtapasReporte_Form()));
             this.estado = new StatusStrip { Name = "estado" };
             this.proyectoLbl = new ToolStripStatusLabel("Ningún proyecto abierto") { Name = "proyectoLbl" };
             this.estado.Items.Add(this.proyectoLbl);
@@ -72,10 +77,18 @@ namespace SIFCA
             }
         }
 
-        private void abrir(Form pantalla)
+        private void abrir(Func<Form> crear)
         {
-            pantalla.MdiParent = this;
-            pantalla.Show();
+            try
+            {
+                var pantalla = crear();
+                pantalla.MdiParent = this;
+                pantalla.Show();
+            }
+            catch (Exception ex)
+            {
+                this.mostrarError(ex);
+            }
         }
 
         private void mostrarError(Exception ex)

@@ -57,6 +57,7 @@ namespace SIFCA.Helper
 
                     foreach (FORMULARIO formulario in tp.FORMULARIO)
                     {
+                        tmpund = 0.0M;
                         // An unrecognised variable name leaves every form total at zero.
                         if (variable == "Densidad")
                         {

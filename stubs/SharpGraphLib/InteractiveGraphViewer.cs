@@ -154,7 +154,7 @@ namespace SharpGraphLib
         /// </summary>
         public NearestPointInfo FindNearestGraphPoint(double x, double y, bool unused, out int dist)
         {
-            UpdateBounds();
+            UpdateView();
             NearestPointInfo nearest = null;
             double nearestGap = double.MaxValue;
             var mouse = DataToScreen(x, y);

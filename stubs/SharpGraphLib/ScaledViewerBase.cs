@@ -65,7 +65,7 @@ namespace SharpGraphLib
             }
         }
 
-        protected void UpdateBounds()
+        protected void UpdateView()
         {
             if (forceCustomBounds)
             {
@@ -86,7 +86,7 @@ namespace SharpGraphLib
 
         public void ScreenToData(Point point, out double x, out double y)
         {
-            UpdateBounds();
+            UpdateView();
             var plot = PlotArea;
             x = MinX + (point.X - plot.Left) * (MaxX - MinX) / plot.Width;
             y = MinY + (plot.Bottom - point.Y) * (MaxY - MinY) / plot.Height;
@@ -105,7 +105,7 @@ namespace SharpGraphLib
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            UpdateBounds();
+            UpdateView();
             var plot = PlotArea;
             var g = e.Graphics;
             using (var gridPen = new Pen(Color.Gainsboro))
