@@ -39,7 +39,7 @@ namespace SIFCA
             this.Controls.Add(this.menu);
             this.MainMenuStrip = this.menu;
             this.IsMdiContainer = true;
-            this.ClientSize = new Size(1000, 650);
+            this.ClientSize = new Size(1200, 720);
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "SIFCA";
             this.Load += new EventHandler(this.Principal_Form_Load);

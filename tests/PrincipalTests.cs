@@ -20,5 +20,13 @@ namespace SIFCA.Tests
             Assert.Equal("Parcela Sur", new SIFCA_BLL.ProjectBL(Program.ContextData).GetProject(proyecto.PROYECTOSPORETAPA.Single().NROPROYCONTENIDO).DESCRIPCION);
             Assert.Empty(Pantallas.Errores());
         }
+
+        [Fact]
+        public void LoQueNoEstaEnLaBaseDaNull()
+        {
+            Assert.Null(new SIFCA_BLL.ProjectBL(Program.ContextData).GetProject(System.Guid.NewGuid()));
+            Assert.Null(new SIFCA_BLL.TStudentBL(Program.ContextData).GetTStudent(0.05M, 31));
+            Assert.Equal(4.303M, new SIFCA_BLL.TStudentBL(Program.ContextData).GetTStudent(0.05M, 2).VALOR);
+        }
     }
 }

@@ -129,7 +129,7 @@ namespace SharpGraphLib
 
         static void DrawMarker(Graphics g, Color color, PointF p, DisplayedGraph.PointMarkingStyle style)
         {
-            using (var pen = new Pen(color, 1))
+            using (var pen = new Pen(style == DisplayedGraph.PointMarkingStyle.PlusSign ? Color.Black : color, 2))
             {
                 if (style == DisplayedGraph.PointMarkingStyle.Cross)
                 {
