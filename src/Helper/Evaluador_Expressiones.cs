@@ -23,11 +23,9 @@ namespace SIFCA.Helper
                 foreach (var valor in valores)
                     expression.Parameters[valor.Key] = valor.Value;
                 var evaluado = expression.Evaluate();
-                if (evaluado is bool || evaluado is string || evaluado == null)
-                    throw new FormatException("La expresión no da un número: " + expresion);
-                double numero = Convert.ToDouble(evaluado);
+                double numero = evaluado is bool || evaluado is string || evaluado == null ? double.NaN : Convert.ToDouble(evaluado);
                 if (double.IsNaN(numero) || double.IsInfinity(numero))
-                    throw new ArithmeticException("La expresión no da un número: " + expresion);
+                    throw new FormatException("La expresión no da un número: " + expresion);
                 resultado = true;
                 return numero;
             }
