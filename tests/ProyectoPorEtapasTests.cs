@@ -1,7 +1,9 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Reporting.WinForms;
 using SIFCA.Reportes;
+using SIFCA_DAL;
 using Xunit;
 
 namespace SIFCA.Tests
@@ -44,7 +46,19 @@ namespace SIFCA.Tests
             Assert.Equal("SIFCA.Reportes.StratumReport.rdlc", visor.LocalReport.ReportEmbeddedResource);
             Assert.Equal(4, Filas(visor, "RESULTADOPROYECTOPORETAPADATASET").Length);
             Assert.Equal("Estratificado", Filas(visor, "PROYECTODATASET").Single()[1]);
+            Assert.Equal(1, Filas(visor, "ESTRATODATASET").Single()[0]);
             Assert.Empty(Pantallas.Errores());
+        }
+
+        [Fact]
+        public void MuestraLasFilasQueRecibe()
+        {
+            Pantallas.Abrir(null);
+            var pantalla = new ProyectoPorEtapasReporte_Form(
+                new List<REPORTEPOYECTOPORETAPAS> { new REPORTEPOYECTOPORETAPAS { variable = "Densidad", promedio = 3M } }, new List<string>());
+            pantalla.Show();
+
+            Assert.Equal(new object[] { "Densidad", 3M }, Filas(Pantallas.Control<ReportViewer>(pantalla, "verReporteRPVW"), "RESULTADOPROYECTOPORETAPADATASET").Single().Take(2));
         }
 
         [Fact]

@@ -51,7 +51,7 @@ namespace SIFCA.Reportes
             this.verReporteRPVW.Dock = System.Windows.Forms.DockStyle.Fill;
             reportDataSource1.Name = "PROYECTODATASET";
             reportDataSource1.Value = this.PROYECTOBS;
-            reportDataSource2.Name = "RESULTADOPROYECTOPORETAPA";
+            reportDataSource2.Name = "RESULTADOPROYECTOPORETAPADATASET";
             reportDataSource2.Value = this.REPORTEPOYECTOPORETAPASBS;
             this.verReporteRPVW.LocalReport.DataSources.Add(reportDataSource1);
             this.verReporteRPVW.LocalReport.DataSources.Add(reportDataSource2);

@@ -55,6 +55,7 @@ namespace SIFCA.Reportes
                     // Only this constructor sets the flag; the parameterless one leaves it false,
                     // so that path always uses the standard layout.
                     this.estratificado = proy.LISTADODEESTRATOS.Count != 0 ? true : false;
+                    project.LISTADODEESTRATOS = proy.LISTADODEESTRATOS;
                     PROYECTOBS.DataSource = project;
                 }
 
@@ -70,8 +71,8 @@ namespace SIFCA.Reportes
 
                         datos.Add(data);
                     }
-                    REPORTEPOYECTOPORETAPASBS.DataSource = datos;
                 }
+                REPORTEPOYECTOPORETAPASBS.DataSource = datos;
 
             }
             catch (Exception error)
@@ -137,6 +138,8 @@ namespace SIFCA.Reportes
             rds.Value = REPORTEPOYECTOPORETAPASBS;
             rdsProyecto.Name = "PROYECTODATASET";
             rdsProyecto.Value = PROYECTOBS;
+            rdsStratum.Name = "ESTRATODATASET";
+            rdsStratum.Value = project.LISTADODEESTRATOS;
             this.verReporteRPVW.LocalReport.DataSources.Add(rds);
             this.verReporteRPVW.LocalReport.DataSources.Add(rdsProyecto);
             
