@@ -34,13 +34,13 @@ namespace SIFCA
         {
             try
             {
+                InitializeComponent();
+
                 // The cached project only supplies NROPROY; the full project is reloaded from
                 // ProjectBL. If the cache has no "project" entry, the cast yields null, and
                 // reading NROPROY throws into the catch below.
                 var pBl = new ProjectBL(Program.ContextData);
                 this.project = pBl.GetProject(((PROYECTO)Program.Cache.Get("project")).NROPROY);
-
-                InitializeComponent();
 
                 // The form still opens without a project. The report button then fails inside
                 // reporteGeneral and shows the error form.
@@ -295,8 +295,8 @@ namespace SIFCA
 
                 cont = 0;
 
-                // Relative values are fractions rounded to three places: 25 trees out of 200 gives
-                // 0.125. If any sum is zero, the division throws, the rows added so far stay, and
+                // Relative values are percentages rounded to three places: 25 trees out of 200 gives
+                // 12.5. If any sum is zero, the division throws, the rows added so far stay, and
                 // the error form is shown.
                 foreach (var sp in project.ESPECIE)
                 {
@@ -317,9 +317,9 @@ namespace SIFCA
                         // '|' inside a name would shift the following values into the wrong
                         // columns.
                         totalColumna =sp.NOMCOMUN.Replace(',', ' ') + " - " + sp.NOMCIENTIFICO.Replace(',',' ') + "|" + grupo + "|" + sp.GRUPOCOMERCIAL.DESCRIPGRUPO + "|";
-                        totalColumna += cAbound[cont] + "|" +Decimal.Round(cAbound[cont] / cAbound.Sum(),3) + "|";
-                        totalColumna += cFrecu[cont] + "|" + Decimal.Round(cFrecu[cont] / cFrecu.Sum(),3) + "|";
-                        totalColumna += Decimal.Round(dom[cont],3) + "|" + Decimal.Round(dom[cont] / dom.Sum(), 3) + "|";
+                        totalColumna += cAbound[cont] + "|" +Decimal.Round(100 * cAbound[cont] / cAbound.Sum(),3) + "|";
+                        totalColumna += cFrecu[cont] + "|" + Decimal.Round(100 * cFrecu[cont] / cFrecu.Sum(),3) + "|";
+                        totalColumna += Decimal.Round(dom[cont],3) + "|" + Decimal.Round(100 * dom[cont] / dom.Sum(), 3) + "|";
 
                         this.DtgDatos.Rows.Add(totalColumna.TrimEnd('|').Split('|'));
                     }
@@ -339,9 +339,9 @@ namespace SIFCA
                             var group = gpBl.GetGroup(sp.GRUPOCOM);
 
                             totalColumna = sp.NOMCOMUN.Replace(',', ' ') + " - " + sp.NOMCIENTIFICO.Replace(',', ' ') + "|" + grupo + "|" + group.DESCRIPGRUPO + "|";
-                            totalColumna += cAbound[cont] + "|" + Decimal.Round(cAbound[cont] / cAbound.Sum(), 3) + "|";
-                            totalColumna += cFrecu[cont] + "|" + Decimal.Round(cFrecu[cont] / cFrecu.Sum(), 3) + "|";
-                            totalColumna += Decimal.Round(dom[cont], 3) + "|" + Decimal.Round(dom[cont] / dom.Sum(), 3) + "|";
+                            totalColumna += cAbound[cont] + "|" + Decimal.Round(100 * cAbound[cont] / cAbound.Sum(), 3) + "|";
+                            totalColumna += cFrecu[cont] + "|" + Decimal.Round(100 * cFrecu[cont] / cFrecu.Sum(), 3) + "|";
+                            totalColumna += Decimal.Round(dom[cont], 3) + "|" + Decimal.Round(100 * dom[cont] / dom.Sum(), 3) + "|";
 
                             this.DtgDatos.Rows.Add(totalColumna.TrimEnd('|').Split('|'));
                         }
@@ -351,16 +351,17 @@ namespace SIFCA
                 }
 
                 // The two leading empty cells put "TOTALES" under the commercial value column.
-                // Each relative total is the sum divided by itself, so it is 1 whenever the sum is
+                // Each relative total is the sum divided by itself, so it is 100 whenever the sum is
                 // non-zero.
                 string totales = "||TOTALES|";
-                totales += cAbound.Sum() + "|" + Decimal.Round(cAbound.Sum() / cAbound.Sum(), 3) + "|";
-                totales += cFrecu.Sum() + "|" + Decimal.Round(cFrecu.Sum() / cFrecu.Sum(), 3) + "|";
-                totales += Decimal.Round(dom.Sum(), 3) + "|" + Decimal.Round(dom.Sum() / dom.Sum(), 3) + "|";
+                totales += cAbound.Sum() + "|" + Decimal.Round(100 * cAbound.Sum() / cAbound.Sum(), 3) + "|";
+                totales += cFrecu.Sum() + "|" + Decimal.Round(100 * cFrecu.Sum() / cFrecu.Sum(), 3) + "|";
+                totales += Decimal.Round(dom.Sum(), 3) + "|" + Decimal.Round(100 * dom.Sum() / dom.Sum(), 3) + "|";
 
                 this.DtgDatos.Rows.Add(totales.TrimEnd('|').Split('|'));
                 this.DtgDatos.Refresh();
                 this.exportarBtn.Enabled = true;
+                this.progressBar.Visible = false;
 
             }
             catch (Exception e)

@@ -29,9 +29,9 @@ namespace SIFCA.Tests
 
             Assert.Equal(new[]
             {
-                new[] { "Cedro - Cedrela odorata", "No Tolerante", "Maderable", "3", "0.75", "2", "0.667", "1.75", "0.875" },
-                new[] { "Guarumo - Cecropia  peltata", "Tolerante", "No maderable", "1", "0.25", "1", "0.333", "0.25", "0.125" },
-                new[] { "", "", "TOTALES", "4", "1", "3", "1", "2.00", "1" },
+                new[] { "Cedro - Cedrela odorata", "No Tolerante", "Maderable", "3", "75", "2", "66.667", "1.75", "87.5" },
+                new[] { "Guarumo - Cecropia  peltata", "Tolerante", "No maderable", "1", "25", "1", "33.333", "0.25", "12.5" },
+                new[] { "", "", "TOTALES", "4", "100", "3", "100", "2.00", "100" },
             }, Filas(Pantallas.Control<DataGridView>(pantalla, "DtgDatos")));
             Assert.True(Pantallas.Control<Button>(pantalla, "exportarBtn").Enabled);
             Assert.Empty(Pantallas.Errores());
@@ -56,8 +56,8 @@ namespace SIFCA.Tests
 
             var lineas = File.ReadAllLines(archivo);
             Assert.Equal("Especie,Grupo ecológico,Valor comercial,Abundancia,Abundancia Relativa (%),Frecuencia,Frecuencia Relativa (%),Dominancia (m2),Dominancia Relativa (%)", lineas[0]);
-            Assert.Equal("Guarumo - Cecropia  peltata,Tolerante,No maderable,1,0.25,1,0.333,0.25,0.125", lineas[2]);
-            Assert.Equal(",,TOTALES,4,1,3,1,2.00,1", lineas[3]);
+            Assert.Equal("Guarumo - Cecropia  peltata,Tolerante,No maderable,1,25,1,33.333,0.25,12.5", lineas[2]);
+            Assert.Equal(",,TOTALES,4,100,3,100,2.00,100", lineas[3]);
         }
 
         [Fact]
