@@ -12,7 +12,6 @@ namespace SIFCA.Helper
         {
             decimal[] temp;
             decimal prom;
-            decimal proTotal;
             decimal varm;
             decimal varx;
             decimal err;
@@ -23,12 +22,10 @@ namespace SIFCA.Helper
             try
             {
                 var ret = new REPORTEPOYECTOPORETAPAS();
-                int p2;
+                int unidades;
                 decimal Px;
-                decimal fpc;
                 prom = 0.0M;
                 Px = 0.0M;
-                proTotal = 0.0M;
                 varm = 0.0M;
                 varx = 0.0M;
                 err = 0.0M;
@@ -37,11 +34,10 @@ namespace SIFCA.Helper
                 var bl = new SIFCA_BLL.ProjectBL(Program.ContextData);
 
                 muestra = (int)p.NUMEROPARCELAS;
-                p2 = p.PROYECTOSPORETAPA.Count;
+                unidades = p.PROYECTOSPORETAPA.Count;
 
                 Px = p.NUMEROPARCELASAMUESTREAR;
 
-                fpc = (muestra * Px);
                 ArrayList temps = new ArrayList();
                 var means = new ArrayList();
                 int unitcount = 0;
@@ -67,25 +63,21 @@ namespace SIFCA.Helper
                         {
                             foreach (LINEAINVENTARIO l in formulario.LINEAINVENTARIO)
                             {
-                                var line = l;
-
-                                tmpund += line.VOLCOM;
+                                tmpund += l.VOLCOM;
                             }
                         }
                         else if (variable == "Volumen total")
                         {
                             foreach (LINEAINVENTARIO l in formulario.LINEAINVENTARIO)
                             {
-                                var line = l;
-                                tmpund += line.VOLTOT;
+                                tmpund += l.VOLTOT;
                             }
                         }
                         else if (variable == "Area basal")
                         {
                             foreach (LINEAINVENTARIO l in formulario.LINEAINVENTARIO)
                             {
-                                var line = l;
-                                tmpund += line.AREABASAL;
+                                tmpund += l.AREABASAL;
                             }
                         }
                         temp[tamanoPF] = (tmpund);
@@ -102,7 +94,7 @@ namespace SIFCA.Helper
                 }
                 // Grand mean over all forms. The divisor uses the last unit's form count, so every
                 // contained project must have as many forms as the last one.
-                prom /= (p2 * mI);
+                prom /= (unidades * mI);
                 
                 for (int unit = 0; unit < unitcount; ++unit)
                 {
@@ -110,7 +102,7 @@ namespace SIFCA.Helper
                 }
                 // Between-unit variance with n-1 divisor; a single unit divides by zero and the
                 // method returns null.
-                varm /= (p2 - 1);
+                varm /= (unidades - 1);
 
                 for (int unit = 0; unit < unitcount; ++unit)
                 {
@@ -123,12 +115,12 @@ namespace SIFCA.Helper
                     }
                 }
                 // Within-unit variance pooled over units; units with one form each divide by zero.
-                varx /= (p2 * (mI - 1));
+                varx /= (unidades * (mI - 1));
 
                 // Two-stage variance of the mean: each stage term is scaled by its
                 // finite-population correction, 1 - sampled/total. Multiplying by the decimal Px
                 // keeps the second ratio out of integer division.
-                err = (decimal)((1 - (decimal)p2 / muestra) * (varm / p2) + (1 - (p2 * mI) / (muestra * Px)) * (varx / (p2 * mI)));
+                err = (1 - (decimal)unidades / muestra) * (varm / unidades) + (1 - (unidades * mI) / (muestra * Px)) * (varx / (unidades * mI));
 
                 err = (decimal)Math.Sqrt(double.Parse(err + ""));
 
@@ -138,7 +130,7 @@ namespace SIFCA.Helper
 
                 // CONFIANZA is a percentage, so 95 gives alpha 0.05; degrees of freedom are units
                 // minus one.
-                var tstud = tsbo.GetTStudent((1 - (p.CONFIANZA / 100)), p2 - 1);
+                var tstud = tsbo.GetTStudent((1 - (p.CONFIANZA / 100)), unidades - 1);
                 tscore *= tstud.VALOR;
 
                 decimal ferr;
@@ -171,8 +163,8 @@ namespace SIFCA.Helper
             catch(Exception e)
             {
                 // Any failure, including the divisions above, shows the message and returns null.
-                var ereptFtm = new Error_Form(e.Message);
-                ereptFtm.Show();
+                var errorForm = new Error_Form(e.Message);
+                errorForm.Show();
                 return null;
             }
         }
