@@ -50,11 +50,10 @@ namespace SIFCA.Reportes
                     project.FECHA = proy.FECHA;
                     project.SUPMUE = Math.Round(proy.SUPMUE, 3);
                     project.SUPTOT = Math.Round(proy.SUPTOT, 3);
-                    decimal con = proy.CONFIANZA;
-                    project.CONFIANZA = Math.Round(con, 3);
+                    project.CONFIANZA = Math.Round(proy.CONFIANZA, 3);
                     // Only this constructor sets the flag; the parameterless one leaves it false,
                     // so that path always uses the standard layout.
-                    this.estratificado = proy.LISTADODEESTRATOS.Count != 0 ? true : false;
+                    this.estratificado = proy.LISTADODEESTRATOS.Count != 0;
                     project.LISTADODEESTRATOS = proy.LISTADODEESTRATOS;
                     PROYECTOBS.DataSource = project;
                 }
@@ -63,13 +62,9 @@ namespace SIFCA.Reportes
                 // one row per chosen stage option, in option order.
                 if (datos.Count == 0)
                 {
-                    REPORTEPOYECTOPORETAPAS data = new REPORTEPOYECTOPORETAPAS();
-
                     foreach (var opt in opciones)
                     {
-                        data = Helper.ProcessProjectStage.ProcessStage(proy, opt);
-
-                        datos.Add(data);
+                        datos.Add(Helper.ProcessProjectStage.ProcessStage(proy, opt));
                     }
                 }
                 REPORTEPOYECTOPORETAPASBS.DataSource = datos;
@@ -115,8 +110,7 @@ namespace SIFCA.Reportes
                 project.FECHA = proy.FECHA;
                 project.SUPMUE = Math.Round(proy.SUPMUE, 3);
                 project.SUPTOT = Math.Round(proy.SUPTOT, 3);
-                decimal con = proy.CONFIANZA;
-                project.CONFIANZA = Math.Round(con, 3);
+                project.CONFIANZA = Math.Round(proy.CONFIANZA, 3);
                 PROYECTOBS.DataSource = project;
             }
         }
