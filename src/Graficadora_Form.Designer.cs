@@ -81,7 +81,7 @@ namespace SIFCA
             this.graphViewer.YGrid = gridSettings2;
             this.graphViewer.MouseMove += new SharpGraphLib.GraphMouseEventHandler(this.graphViewer_MouseMove);
             this.graphViewer.MouseUp += new SharpGraphLib.GraphMouseEventHandler(this.graphViewer_MouseUp);
-            this.graphViewer.MouseLeave += new System.EventHandler(this.interactiveGraphViewer1_MouseLeave);
+            this.graphViewer.MouseLeave += new System.EventHandler(this.graphViewer_MouseLeave);
             // 
             // cancelarBtn
             // 

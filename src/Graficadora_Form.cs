@@ -15,9 +15,9 @@ namespace SIFCA
             graphViewer.AdditionalPadding = new System.Windows.Forms.Padding(0);
             // These settings replace the designer's position and size. Anchoring on all sides
             // makes the viewer resize with the form.
-            graphViewer.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
-                        | System.Windows.Forms.AnchorStyles.Left)
-                        | System.Windows.Forms.AnchorStyles.Right)));
+            graphViewer.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom
+                        | System.Windows.Forms.AnchorStyles.Left
+                        | System.Windows.Forms.AnchorStyles.Right;
             graphViewer.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             graphViewer.DefaultXFormat = "{0:f2}";
             graphViewer.DefaultYFormat = "{0:f2}";
@@ -68,7 +68,7 @@ namespace SIFCA
                 // kept.
                 if (calculadora.resultado)
                 {
-                    graph.AddPoint(x, double.Parse(resultado.Value.ToString()));
+                    graph.AddPoint(x, resultado.Value);
                 }
                 else { break; }
             }
@@ -94,7 +94,7 @@ namespace SIFCA
             this.graphViewer.EmbeddedLegend = this.mostrarLeyendaCbx.Checked;
         }
 
-        private void interactiveGraphViewer1_MouseLeave(object sender, EventArgs e)
+        private void graphViewer_MouseLeave(object sender, EventArgs e)
         {
             this.mouseLocationTracker.Hidden = true;
             if (this.m_HighlightedPoint != null)
